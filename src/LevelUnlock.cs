@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class LevelUnlock : MonoBehaviour
+{
+	private void Start()
+	{
+		// A missing key reads as 0, which leaves every lock in place.
+		int unlockedLevels = PlayerPrefs.GetInt("levels");
+		Debug.Log("PP  "+ unlockedLevels);
+		this.levelsUnlock(unlockedLevels);
+	}
+
+	private void Update()
+	{
+	}
+
+	private void levelsUnlock(int lvlno)
+	{
+		// Child i+8 is taken to be the lock for level i, so level 2 maps to child 10. Level 1 has
+		// no lock, and values above 10 go past the children.
+		for (int i = 2; i <= lvlno; i++)
+		{
+            Levels.transform.GetChild(i+8).gameObject.SetActive(false);
+        }
+	}
+
+	public GameObject Levels;
+}

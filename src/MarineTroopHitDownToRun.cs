@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MarineTroopHitDownToRun : MonoBehaviour
+{
+	public static bool attack2;
+}

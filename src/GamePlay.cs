@@ -194,9 +194,7 @@ public class GamePlay : MonoBehaviour
             isGamePaused = false;
             isRedarShowing = false;
             isReadarShow = false;
-            // Load is a coroutine called without StartCoroutine, so calling it here does not run
-            // its body.
-            Load();
+            StartCoroutine(Load());
 			isPause = false;
             print("Restart");
             isHideCrossOver = false;
@@ -210,7 +208,7 @@ public class GamePlay : MonoBehaviour
             Time.timeScale = 1f;
             isRedarShowing = false;
             isGamePaused = false;
-			Load();
+			StartCoroutine(Load());
             isHideCrossOver = false;
             isPause = false;
             Application.LoadLevel(0);

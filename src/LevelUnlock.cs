@@ -16,9 +16,9 @@ public class LevelUnlock : MonoBehaviour
 
 	private void levelsUnlock(int lvlno)
 	{
-		// Child i+8 is taken to be the lock for level i, so level 2 maps to child 10. Level 1 has
-		// no lock, and values above 10 go past the children.
-		for (int i = 2; i <= lvlno; i++)
+		// Child i+8 is the lock for level i, so level 2 maps to child 10. Level 1 has no lock, and
+		// a count above 10 (saved after the last level) stops at level 10's lock.
+		for (int i = 2; i <= lvlno && i <= 10; i++)
 		{
             Levels.transform.GetChild(i+8).gameObject.SetActive(false);
         }

@@ -17,10 +17,9 @@ public class TimerTest : MonoBehaviour
 		// Scaled deltaTime, so the countdown stops while timeScale is 0 on pause or complete
 		// screens.
 		this.timer -= Time.deltaTime;
-		// Format "00" rounds, so the label reads 00 once the timer drops below 0.5 s, which
-		// triggers the fail panel that early. It keeps counting below zero and reactivates the
-		// panel every frame.
-		this.levelTime.text = this.timer.ToString("00");
+		// Whole seconds rounded up, so the label reads 00 only once the time has run out. It keeps
+		// counting below zero.
+		this.levelTime.text = Mathf.CeilToInt(this.timer).ToString("00");
 		Debug.Log(this.levelTime.text);
 		if (this.levelTime.text == "00")
 		{

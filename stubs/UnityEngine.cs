@@ -249,6 +249,11 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 	}
 
+	public static class Mathf
+	{
+		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
+	}
+
 	public static class Screen
 	{
 		public static int width;

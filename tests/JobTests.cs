@@ -135,9 +135,9 @@ public class JobTests
 	[Fact]
 	public void TimeRunningOutShowsFailPanel()
 	{
-		Do("click Level1", "wait 59");
+		Do("click Level1", "wait 59.5");
 		Assert.False(Shows("LevelFailPanel"));
-		Do("wait 1");
+		Do("wait 0.5");
 		Assert.True(Shows("LevelFailPanel"));
 		Assert.Equal(1, Logged("Heyzap"));
 		Assert.True(AudioListener.pause);

@@ -68,7 +68,7 @@ public class GamePlay : MonoBehaviour
         guiSkin.customStyles[3].fontSize = Screen.width / 10;
         if (MarineTroopHitDownToRun.attack2)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), damage);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), damage);
 			StartCoroutine(dalaydamage());
 		}
         // Gameplay HUD and pause dialog are drawn only while health is above zero, and never both
@@ -79,7 +79,7 @@ public class GamePlay : MonoBehaviour
             DrawGamePlayGUI();
             if (!isTextureFireZoom)
             {
-                GUI.DrawTexture(new Rect(new Rect(Screen.width - 200, Screen.height * 0.64f, 200f, 200f)), shootTex);
+                GUI.DrawTexture(new Rect(Screen.width - 200, Screen.height * 0.64f, 200f, 200f), shootTex);
                 GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.47f, Screen.width * 0.1f, Screen.height * 0.15f), zoomTex, guiSkin.customStyles[0]);
             }
         }
@@ -217,7 +217,7 @@ public class GamePlay : MonoBehaviour
 
     private void DrawGamePlayGUI()
     {
-        GUI.DrawTexture(new Rect(new Rect(Screen.width * 0.44f, Screen.height * 0.01f, Screen.width * 0.17f, Screen.height * 0.08f)), gameLevel);
+        GUI.DrawTexture(new Rect(Screen.width * 0.44f, Screen.height * 0.01f, Screen.width * 0.17f, Screen.height * 0.08f), gameLevel);
         // Each level object has its own kill target: 5 for levels 1–2, 10 for 3–6, 15 for 7–9, 20
         // for 10. Score resets to 0 on completion so the flag is raised once.
         if (level1.activeSelf)

@@ -6,10 +6,9 @@ public class TimerTest : MonoBehaviour
 	private void Start()
 	{
 		this.LevelsTimer();
-		this.str = this.levelTime.text;
 		// int.Parse throws if the text is not a whole number, e.g. when levelNo matches no case
 		// and the label keeps its designer text.
-		this.timer = (float)int.Parse(this.str);
+		this.timer = int.Parse(this.levelTime.text);
 	}
 
 	private void Update()
@@ -77,8 +76,6 @@ public class TimerTest : MonoBehaviour
 	public Text levelTime;
 
 	public GameObject LevelFailPanel; 
-
-	private string str;
 
 	private float timer;
 }

@@ -332,10 +332,6 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height)
-		{
-		}
-
 		public override string ToString() => $"{x:0} {y:0} {width:0} {height:0}";
 	}
 

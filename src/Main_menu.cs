@@ -53,15 +53,15 @@ public class Main_menu : MonoBehaviour
 	public void SoundOn()
 	{
 		AudioListener.volume = 0f;
-		base.transform.GetChild(0).transform.GetChild(4).gameObject.SetActive(true);
-		base.transform.GetChild(0).transform.GetChild(3).gameObject.SetActive(false);
+		transform.GetChild(0).GetChild(4).gameObject.SetActive(true);
+		transform.GetChild(0).GetChild(3).gameObject.SetActive(false);
 	}
 
 	public void SoundOff()
 	{
 		AudioListener.volume = 1f;
-		base.transform.GetChild(0).transform.GetChild(4).gameObject.SetActive(false);
-		base.transform.GetChild(0).transform.GetChild(3).gameObject.SetActive(true);
+		transform.GetChild(0).GetChild(4).gameObject.SetActive(false);
+		transform.GetChild(0).GetChild(3).gameObject.SetActive(true);
 	}
 
 	public void ExitYes()

@@ -34,7 +34,7 @@ public class GamePlay : MonoBehaviour
     /// Clears the damage overlay flag after 0.7 s. OnGUI starts a new coroutine on every GUI event
     /// while the flag is set, so several may run; the first to finish clears it.
     /// </summary>
-    private IEnumerator dalaydamage()
+    private IEnumerator delayDamage()
     {
         yield return new WaitForSeconds(0.7f);
         MarineTroopHitDownToRun.attack2 = false;
@@ -69,7 +69,7 @@ public class GamePlay : MonoBehaviour
         if (MarineTroopHitDownToRun.attack2)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), damage);
-			StartCoroutine(dalaydamage());
+			StartCoroutine(delayDamage());
 		}
         // Gameplay HUD and pause dialog are drawn only while health is above zero, and never both
         // at once.

@@ -1,12 +1,12 @@
 using System.Collections;
 using UnityEngine;
 
+/// <summary>
+/// Gameplay flags and counters are static, so they outlive scene reloads; Start resets the ones
+/// this level depends on.
+/// </summary>
 public class GamePlay : MonoBehaviour
 {
-    /// <summary>
-    /// Gameplay flags and counters are static, so they outlive scene reloads; Start resets the ones
-    /// this level depends on.
-    /// </summary>
     private void Update()
     {
     }
